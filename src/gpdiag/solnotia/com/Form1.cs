@@ -241,6 +241,7 @@ namespace gpdiag.solnotia.com
             if (remoteHost == "")
             {
                 MessageBox.Show("You must enter a computer name!", "GP Health Reporter Error");
+                return;
             }
 
             //Used later to retrieve Fast Logon Optimization and User Policy Mode settings
@@ -416,7 +417,7 @@ namespace gpdiag.solnotia.com
                 {
                     string ExtName;
                     //we assign the Old CSE, as it does not seem to have a friendly Name in the registration
-                    if (Ext.ToString() == "{35378EAC-683F-11D2-A89A-00C04FBBCFA2}")
+                    if (String.Compare(Ext.ToString(), "{35378EAC-683F-11D2-A89A-00C04FBBCFA2}", true) == 0)
                     {
                         ExtName = "Registry";
                     }
@@ -746,7 +747,7 @@ namespace gpdiag.solnotia.com
                 // Once GPOExt is reassigned here, it points at the per-extension status key.
                 // GetExtensionState takes times, slow link and status from that key, no longer
                 // from the registration key enumerated above.
-                if (OSVersion.IndexOf("Vista") != -1 | OSVersion.IndexOf("2008") != -1 | OSVersion.IndexOf("Windows 7") != -1 | OSVersion.IndexOf("Windows 8") != -1 | OSVersion.IndexOf("Windows 2012") != -1 | OSVersion.IndexOf("Windows 10") != -1 | OSVersion.IndexOf("Server 2016") != 1)
+                if (OSVersion.IndexOf("Vista") != -1 | OSVersion.IndexOf("2008") != -1 | OSVersion.IndexOf("Windows 7") != -1 | OSVersion.IndexOf("Windows 8") != -1 | OSVersion.IndexOf("Windows 2012") != -1 | OSVersion.IndexOf("Windows 10") != -1 | OSVersion.IndexOf("Server 2016") != -1)
                 {
                     //2.0 Style
                     GPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\Status\\GPExtensions");
@@ -761,7 +762,7 @@ namespace gpdiag.solnotia.com
                 //User extension history
                 RegistryKey UserGPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\" + SID + "\\History");
 
-                if (OSVersion.IndexOf("Vista") != -1 | OSVersion.IndexOf("2008") != -1 | OSVersion.IndexOf("Windows 7") != -1 | OSVersion.IndexOf("Windows 8") != -1 | OSVersion.IndexOf("Windows 2012") != -1 | OSVersion.IndexOf("Windows 10") != -1 | OSVersion.IndexOf("Server 2016") != 1)
+                if (OSVersion.IndexOf("Vista") != -1 | OSVersion.IndexOf("2008") != -1 | OSVersion.IndexOf("Windows 7") != -1 | OSVersion.IndexOf("Windows 8") != -1 | OSVersion.IndexOf("Windows 2012") != -1 | OSVersion.IndexOf("Windows 10") != -1 | OSVersion.IndexOf("Server 2016") != -1)
                 {
                     //2.0 Style
                     GPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\Status\\" + SID + "\\GPExtensions");

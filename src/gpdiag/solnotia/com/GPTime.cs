@@ -57,13 +57,14 @@ namespace gpdiag.solnotia.com
             //  in on the right subkey and get the values we need.
             if (CurrentUserSID != "")
             {   // run current user details
-                // Subkeys are named by SID, so only the one equal to CurrentUserSID is read.
+                // Subkeys are named by SID, so only the one equal to CurrentUserSID, compared
+                // without case as Windows compares key names, is read.
                 String[] subKeyArray = stateKey.GetSubKeyNames();
 
                 foreach (String SK in subKeyArray) // HKLM\Software\Microsoft\Group Policy\State subkeys
                 {             // like a directory path - this one has EventID 1704 (currentUserSID)
                     // the gpState User key will match the logged on user
-                    if (SK.ToString() == CurrentUserSID)
+                    if (String.Compare(SK.ToString(), CurrentUserSID, true) == 0)
                     {        // Current user logged into test machine
                         RegistryKey userKeysRegKey = stateKey.OpenSubKey(
                             (SK + @"\Extension-List\{00000000-0000-0000-0000-000000000000}"));
