@@ -41,6 +41,46 @@ namespace ADObjPicker
 
 
     /// <summary>
+    /// The DSOP_FILTER_ flags of DSOP_UPLEVEL_FILTER_FLAGS: the object types shown in up-level
+    /// (LDAP) scopes. The values are the SDK's and are passed to the native object picker.
+    /// </summary>
+    [Flags]
+    public enum adPickerUplevelFilter
+    {
+        DSOP_FILTER_INCLUDE_ADVANCED_VIEW = 0x00000001,
+        DSOP_FILTER_USERS = 0x00000002,
+        DSOP_FILTER_BUILTIN_GROUPS = 0x00000004,
+        DSOP_FILTER_WELL_KNOWN_PRINCIPALS = 0x00000008,
+        DSOP_FILTER_UNIVERSAL_GROUPS_DL = 0x00000010,
+        DSOP_FILTER_UNIVERSAL_GROUPS_SE = 0x00000020,
+        DSOP_FILTER_GLOBAL_GROUPS_DL = 0x00000040,
+        DSOP_FILTER_GLOBAL_GROUPS_SE = 0x00000080,
+        DSOP_FILTER_DOMAIN_LOCAL_GROUPS_DL = 0x00000100,
+        DSOP_FILTER_DOMAIN_LOCAL_GROUPS_SE = 0x00000200,
+        DSOP_FILTER_CONTACTS = 0x00000400,
+        DSOP_FILTER_COMPUTERS = 0x00000800
+    }
+
+    /// <summary>
+    /// The DSOP_SCOPE_TYPE_ flags of DSOP_SCOPE_INIT_INFO: the kinds of location the user can
+    /// pick objects from. The values are the SDK's.
+    /// </summary>
+    [Flags]
+    public enum adPickerScopeType
+    {
+        DSOP_SCOPE_TYPE_TARGET_COMPUTER = 0x00000001,
+        DSOP_SCOPE_TYPE_UPLEVEL_JOINED_DOMAIN = 0x00000002,
+        DSOP_SCOPE_TYPE_DOWNLEVEL_JOINED_DOMAIN = 0x00000004,
+        DSOP_SCOPE_TYPE_ENTERPRISE_DOMAIN = 0x00000008,
+        DSOP_SCOPE_TYPE_GLOBAL_CATALOG = 0x00000010,
+        DSOP_SCOPE_TYPE_EXTERNAL_UPLEVEL_DOMAIN = 0x00000020,
+        DSOP_SCOPE_TYPE_EXTERNAL_DOWNLEVEL_DOMAIN = 0x00000040,
+        DSOP_SCOPE_TYPE_WORKGROUP = 0x00000080,
+        DSOP_SCOPE_TYPE_USER_ENTERED_UPLEVEL_SCOPE = 0x00000100,
+        DSOP_SCOPE_TYPE_USER_ENTERED_DOWNLEVEL_SCOPE = 0x00000200
+    }
+
+    /// <summary>
     /// Specifies options for the Directory Object Picker dialog box.
     /// </summary>
     [Flags]
