@@ -82,7 +82,7 @@ namespace GPMGMTLib
         internal static XmlElement Load()
         {
             XmlDocument data = new XmlDocument();
-            data.Load(Path.Combine(Path.GetDirectoryName(typeof(GPM).Assembly.Location), "domain.xml"));
+            data.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "domain.xml"));
             return data.DocumentElement;
         }
 

@@ -88,7 +88,7 @@ namespace System.Management
             get
             {
                 return Environment.GetEnvironmentVariable("WMI_REPOSITORY") ??
-                    System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(ManagementScope).Assembly.Location), "repository.xml");
+                    System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "repository.xml");
             }
         }
 
