@@ -137,7 +137,7 @@ namespace ADObjPicker
         // STDMETHOD(Initialize) (THIS_ DSOP_INIT_INFO *pdsoiInitInfo) PURE;
         void Initialize([In] ref dsopInitInfo InitInfo);
         //STDMETHOD(InvokeDialog) (THIS_ HWND hwndParent,IDataObject **ppdoSelections)PURE;
-        void InvodeDialog([In] IntPtr hwndParent, ref IDataObject ppdoSelection);
+        void InvodeDialog([In] IntPtr hwndParent, [In, Out] ref IDataObject ppdoSelection);
     }
 
     /// <summary>

@@ -24,6 +24,15 @@ namespace gpdiag.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Answers the dialogs after those already given, in turn.
+        /// </summary>
+        public void Then(params Action<Form>[] more)
+        {
+            foreach (Action<Form> answer in more)
+                answers.Enqueue(answer);
+        }
+
         void Answer()
         {
             Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
@@ -43,11 +52,18 @@ namespace gpdiag.Tests
         }
 
         /// <summary>
-        /// Clicks the dialog's button with this text.
+        /// Clicks the dialog's button with this text, or closes a dialog that has none.
         /// </summary>
         public static Action<Form> Press(string button)
         {
-            return dialog => Find<Button>(dialog, b => b.Text.Replace("&", "") == button).PerformClick();
+            return dialog =>
+            {
+                Button found = Find<Button>(dialog, b => b.Text.Replace("&", "") == button);
+                if (found != null)
+                    found.PerformClick();
+                else
+                    dialog.Close();
+            };
         }
 
         public static T Find<T>(Control parent, Func<T, bool> test) where T : Control

@@ -23,5 +23,31 @@ namespace gpdiag.Tests
                 Assert.NotNull(App.Get<ToolStripButton>(form, "toolStripButton_RSOPReport").Image);
             }
         }
+
+        [Fact]
+        public void Connect_KeepsTheLastTenNamesAcrossStarts_AndClearEmptiesThem()
+        {
+            Settings.Default.RememberedNames.Clear();
+            for (int i = 1; i <= 9; i++)
+                Settings.Default.RememberedNames.Add("host" + i);
+            Settings.Default.RememberedNames.Add("localhost");
+            using (Form1Scope s = new Form1Scope())
+            {
+                ComboBox box = App.Get<ComboBox>(s.Form, "textBox_ComputerName");
+                App.Connect(s.Form, "localhost");
+
+                Assert.Empty(s.Dialogs.Seen);
+                Assert.Equal("localhost", box.Text);
+                string[] expected = Enumerable.Range(2, 8).Select(i => "host" + i).Concat(new[] { "localhost", "localhost" }).ToArray();
+                Assert.Equal(expected, box.Items.Cast<string>());
+                Settings.Default.Reload();
+                Assert.Equal(expected, Settings.Default.RememberedNames.Cast<string>());
+
+                App.Click(s.Form, "clearConnectionHistoryToolStripMenuItem");
+                Assert.Empty(box.Items);
+                Settings.Default.Reload();
+                Assert.Empty(Settings.Default.RememberedNames);
+            }
+        }
     }
 }

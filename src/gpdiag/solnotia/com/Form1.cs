@@ -200,8 +200,11 @@ namespace gpdiag.solnotia.com
                 // The settings list and the combo box hold the names in the same order. Removing
                 // index 0 from both drops the oldest name and keeps them aligned, so the count
                 // stays at 10. A name is added again on every connect, so repeats take up slots.
+                string typedName = textBox_ComputerName.Text;
                 Settings.Default.RememberedNames.RemoveAt(0);
                 textBox_ComputerName.Items.RemoveAt(0);
+                // Mono's ComboBox changes its text when an item before the selected one is removed.
+                textBox_ComputerName.Text = typedName;
                 Settings.Default.RememberedNames.Add(textBox_ComputerName.Text);
                 Settings.Default.Save();
                 textBox_ComputerName.Items.Add(textBox_ComputerName.Text);
