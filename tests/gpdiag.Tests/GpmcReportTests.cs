@@ -7,9 +7,15 @@ namespace gpdiag.Tests
 {
     public class GpmcReportTests
     {
-        static ListViewItem NameRow(Form1Scope s, string name)
+        /// <summary>
+        /// Connects to this computer and selects the GPO Display Name row of that GPO.
+        /// </summary>
+        static void SelectGpo(Form1Scope s, string name)
         {
-            return App.Rows(s.Form).First(r => r.Text == "GPO Display Name" && App.Status(r) == name);
+            File.Delete(App.Temp("TempGPOReport.HTML"));
+            App.Connect(s.Form, "localhost");
+            App.Raise(s.Form, "linkLabelDetailView_LinkClicked", null);
+            App.Rows(s.Form).First(r => r.Text == "GPO Display Name" && App.Status(r) == name).Selected = true;
         }
 
         static Form OpenWindow(string title)
@@ -20,12 +26,9 @@ namespace gpdiag.Tests
         [Fact]
         public void SelectingAGpoName_OpensItsSettingsReport()
         {
-            File.Delete(App.Temp("TempGPOReport.HTML"));
             using (Form1Scope s = new Form1Scope())
             {
-                App.Connect(s.Form, "localhost");
-                App.Raise(s.Form, "linkLabelDetailView_LinkClicked", null);
-                NameRow(s, "Workstation Security Baseline").Selected = true;
+                SelectGpo(s, "Workstation Security Baseline");
 
                 using (Form window = OpenWindow("GP Health Reporter -- Settings Report for GPO: Workstation Security Baseline"))
                     Assert.NotNull(window.Controls.Find("webBrowser_GPSettings", true).SingleOrDefault());
@@ -40,12 +43,9 @@ namespace gpdiag.Tests
         [Fact]
         public void SelectingAGpoTheDomainLacks_OpensNothing()
         {
-            File.Delete(App.Temp("TempGPOReport.HTML"));
             using (Form1Scope s = new Form1Scope())
             {
-                App.Connect(s.Form, "localhost");
-                App.Raise(s.Form, "linkLabelDetailView_LinkClicked", null);
-                NameRow(s, "Local Group Policy").Selected = true;
+                SelectGpo(s, "Local Group Policy");
 
                 Assert.Null(OpenWindow("GP Health Reporter -- Settings Report for GPO: Local Group Policy"));
                 Assert.False(File.Exists(App.Temp("TempGPOReport.HTML")));
