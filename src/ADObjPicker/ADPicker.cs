@@ -18,9 +18,6 @@ namespace ADObjPicker
         {
         }
 
-        // Down-level filter flags carry this bit in the SDK; adPickerDownlevelFilter holds the
-        // flags without it.
-        const uint DSOP_DOWNLEVEL_FILTER_BIT = 0x80000000;
         const string CFSTR_DSOP_DS_SELECTION_LIST = "CFSTR_DSOP_DS_SELECTION_LIST";
         const int DVASPECT_CONTENT = 1;
         const int TYMED_HGLOBAL = 1;
@@ -64,7 +61,7 @@ namespace ADObjPicker
             scope.flType = (int)ScopeType;
             scope.flScope = (int)(adPickerScopeFormat.DSOP_SCOPE_FLAG_STARTING_SCOPE | adPickerScopeFormat.DSOP_SCOPE_FLAG_WANT_PROVIDER_LDAP);
             scope.FilterFlags.Uplevel.flBothModes = (int)UplevelFilter;
-            scope.FilterFlags.flDownlevel = (int)(DSOP_DOWNLEVEL_FILTER_BIT | (uint)DownlevelFilter);
+            scope.FilterFlags.flDownlevel = (int)DownlevelFilter;
             IntPtr scopePtr = Marshal.AllocHGlobal(scope.cbSize);
             try
             {

@@ -33,6 +33,19 @@ namespace gpdiag.Tests
         }
 
         [Fact]
+        public void Picker_WithOnlyTheDownlevelComputerFilter_PicksTheComputer()
+        {
+            using (ADPicker picker = new ADPicker())
+            {
+                picker.DownlevelFilter = adPickerDownlevelFilter.DSOP_DOWNLEVEL_FILTER_COMPUTERS;
+                picker.ScopeType = adPickerScopeType.DSOP_SCOPE_TYPE_ENTERPRISE_DOMAIN;
+
+                Assert.Equal(DialogResult.OK, picker.ShowDialog());
+                Assert.Equal(Environment.MachineName, (string)picker.ReturnValues[0]);
+            }
+        }
+
+        [Fact]
         public void Picker_WithoutComputersInItsFilter_PicksNothing()
         {
             using (ADPicker picker = new ADPicker())
