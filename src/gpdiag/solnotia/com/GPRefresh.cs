@@ -75,8 +75,11 @@ namespace gpdiag.solnotia.com
                 _params["CommandLine"] = "cmd /c \"echo y|gpupdate" + paramList;
        
                 // Success only means the process was created. The message below does not wait for
-                // gpupdate to finish.
-                pc.InvokeMethod("Create",_params,null);
+                // gpupdate to finish. Create reports a failure, such as access denied, as a nonzero
+                // ReturnValue rather than as an exception.
+                ManagementBaseObject result = pc.InvokeMethod("Create",_params,null);
+                if ((uint)result["ReturnValue"] != 0)
+                    throw new Exception("Group Policy refresh failed: Win32_Process.Create returned " + result["ReturnValue"]);
                 MessageBox.Show("Group Policy refresh delivered successfully", "Policy Manager -- GPO Health Status");
             }        
 	        catch (Exception ex)

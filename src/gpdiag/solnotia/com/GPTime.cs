@@ -49,6 +49,7 @@ namespace gpdiag.solnotia.com
             Int32 tempHighCompStart = (Int32)compKeysRegKey.GetValue("startTimeHi");
             Int32 tempLowCompEnd = (Int32)compKeysRegKey.GetValue("endTimeLo");
             Int32 tempHighCompEnd = (Int32)compKeysRegKey.GetValue("endTimeHi");
+            compKeysRegKey.Close();
             // "{00000000=whole cycle}", instead of a specific GUID
             outputTime("Computer", tempLowCompStart, tempHighCompStart, tempLowCompEnd, tempHighCompEnd);
 
@@ -73,6 +74,7 @@ namespace gpdiag.solnotia.com
                         Int32 tempHighUserStart = (Int32)userKeysRegKey.GetValue("startTimeHi");
                         Int32 tempLowUserEnd = (Int32)userKeysRegKey.GetValue("endTimeLo");
                         Int32 tempHighUserEnd = (Int32)userKeysRegKey.GetValue("endTimeHi");
+                        userKeysRegKey.Close();
                         // Send user values, as high and low integers 
                         outputTime(userName, tempLowUserStart, tempHighUserStart,
                             tempLowUserEnd, tempHighUserEnd);
