@@ -52,7 +52,8 @@ namespace gpdiag.Tests
             const string user = @"Software\Microsoft\Windows NT\CurrentVersion\WinLogon\S-1-5-21-3623811015-3361044348-30300820-1001";
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(security, true))
                 key.SetValue("Status", 5);
-            Registry.LocalMachine.CreateSubKey(user + @"\GPExtensions").Close();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(user + @"\GPExtensions\{25537BA6-77A8-11D2-9B6C-0000F8080861}"))
+                key.SetValue("Status", 5);
             try
             {
                 using (App.Wmi(r =>
@@ -68,6 +69,7 @@ namespace gpdiag.Tests
                     Assert.Empty(s.Dialogs.Seen);
                     Assert.Equal("Microsoft Windows XP Professional, Service Pack 3", App.Status(App.Row(s.Form, "Operating System Version")));
                     Assert.Contains(App.Rows(s.Form), r => App.Status(r) == "Security Processing Failed for Computer with error: Access denied");
+                    Assert.Contains(App.Rows(s.Form), r => App.Status(r) == "Folder Redirection Processing Failed for User with error: Access denied");
                 }
             }
             finally
@@ -75,6 +77,48 @@ namespace gpdiag.Tests
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(security, true))
                     key.DeleteValue("Status");
                 Registry.LocalMachine.DeleteSubKeyTree(user);
+            }
+        }
+
+        [Fact]
+        public void Connect_NoHistoryKey_SaysSoForTheComputerExtensions()
+        {
+            MoveKey(GP + @"\History", GP + @"\History.saved");
+            try
+            {
+                using (Form1Scope s = new Form1Scope())
+                {
+                    App.Connect(s.Form, "localhost");
+
+                    Assert.Empty(s.Dialogs.Seen);
+                    Assert.Equal("No Extension History Information Found", App.Status(App.Row(s.Form, "Extension Name", ComputerExtensions)));
+                }
+            }
+            finally
+            {
+                MoveKey(GP + @"\History.saved", GP + @"\History");
+            }
+        }
+
+        [Fact]
+        public void Connect_SummaryCannotBeWritten_SaysWhy()
+        {
+            File.Delete(App.Temp("GPExpertSummary.HTML"));
+            Directory.CreateDirectory(App.Temp("GPExpertSummary.HTML"));
+            try
+            {
+                using (Form1Scope s = new Form1Scope())
+                {
+                    App.Connect(s.Form, "localhost");
+
+                    Assert.Equal(2, s.Dialogs.Seen.Count);
+                    Assert.Contains("GPExpertSummary.HTML", s.Dialogs.Seen[0]);
+                    Assert.Equal("Unable to Show Summary View", s.Dialogs.Seen[1]);
+                }
+            }
+            finally
+            {
+                Directory.Delete(App.Temp("GPExpertSummary.HTML"));
             }
         }
 
@@ -102,6 +146,7 @@ namespace gpdiag.Tests
                 Assert.Equal("Loopback Merge Mode is Enabled", App.Status(App.Row(s.Form, "Loopback State")));
                 Assert.NotEqual(Color.Yellow, App.Row(s.Form, "Loopback State").BackColor);
                 Assert.DoesNotContain(App.Rows(s.Form), r => r.Text.StartsWith("GPO Version Number") && r.BackColor == Color.Red);
+                Assert.Single(App.Rows(s.Form), r => r.Group.Header == GPOs && r.Text == "Link Enforced?" && App.Status(r) == "True");
                 Assert.Equal(SystemColors.Control, App.Get<Label>(s.Form, "label_HealthColor").BackColor);
             }
         }
@@ -144,6 +189,27 @@ namespace gpdiag.Tests
                 Assert.Equal(new[] { "You must enter a computer name!" }, s.Dialogs.Seen);
                 Assert.Empty(App.Rows(s.Form));
             }
+        }
+
+        /// <summary>
+        /// Copies a key of HKLM with its values and subkeys to another name, then deletes it.
+        /// </summary>
+        static void MoveKey(string from, string to)
+        {
+            using (RegistryKey source = Registry.LocalMachine.OpenSubKey(from))
+            using (RegistryKey target = Registry.LocalMachine.CreateSubKey(to))
+                Copy(source, target);
+            Registry.LocalMachine.DeleteSubKeyTree(from);
+        }
+
+        static void Copy(RegistryKey source, RegistryKey target)
+        {
+            foreach (string name in source.GetValueNames())
+                target.SetValue(name, source.GetValue(name), source.GetValueKind(name));
+            foreach (string name in source.GetSubKeyNames())
+                using (RegistryKey from = source.OpenSubKey(name))
+                using (RegistryKey to = target.CreateSubKey(name))
+                    Copy(from, to);
         }
 
         [Fact]

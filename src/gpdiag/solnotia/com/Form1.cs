@@ -367,8 +367,9 @@ namespace gpdiag.solnotia.com
                         userToken = IntPtr.Zero;
                         // Impersonation starts only after the first WMI query, which already
                         // carries the credentials in ConnectionOptions. With it active, the remote
-                        // registry reads that follow run as that user.
-                        if (Impersonate.LogonUser(UserInfo[1], UserInfo[0], connectPwd, 9,
+                        // registry reads that follow run as that user. A name with no domain
+                        // part, such as user@domain, goes whole with a null domain.
+                        if (Impersonate.LogonUser(UserInfo[UserInfo.Length - 1], UserInfo.Length > 1 ? UserInfo[0] : null, connectPwd, 9,
                             3, ref userToken) == false)
                         {
                             MessageBox.Show("Attempt to use Alternate Credentials Failed", "GP Health Reporter Error", MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -530,7 +531,8 @@ namespace gpdiag.solnotia.com
                                         DirectorySearcher dSearcher = new DirectorySearcher(entry, DS_Query, new string[] { "objectSID" });
                                         dSearcher.SearchScope = SearchScope.Subtree;
                                         SearchResult results = dSearcher.FindOne();
-                                        Byte[] retVal = (Byte[])results.Properties["objectSID"][0];
+                                        // As below, no account found leaves SID empty.
+                                        Byte[] retVal = results != null ? (Byte[])results.Properties["objectSID"][0] : null;
 
                                         if (retVal != null)
                                         {
@@ -760,6 +762,12 @@ namespace gpdiag.solnotia.com
                     // Computer history comes from the History key already opened as LastTimeAlt,
                     // which also supplied dcUsed and the DNS suffix.
                     CmptrExtensionStateList = GetExtensionState(LastTimeAlt, GPOExt, UserPolicy, "Computer");
+                }
+                else
+                {
+                    // Without a History key, GetExtensionState returns the one-cell "No Extension
+                    // History Information Found" array, as it does for the user.
+                    CmptrExtensionStateList = GetExtensionState(null, GPOExt, UserPolicy, "Computer");
                 }
 
                 //User extension history
@@ -1053,7 +1061,7 @@ namespace gpdiag.solnotia.com
                     }
                     else
                     {
-                        this.listView1.Items[p++].SubItems.Add("True");
+                        this.listView1.Items[p++].SubItems.Add(CompGPOList[i, 1] == "1" ? "True" : "False");
                     }
 
                     listView1.Items.Add("Link Enforced?").Group = this.listView1.Groups["listViewGroupGPOList"];
@@ -1068,7 +1076,7 @@ namespace gpdiag.solnotia.com
                     }
                     else
                     {
-                        this.listView1.Items[p++].SubItems.Add("False");
+                        this.listView1.Items[p++].SubItems.Add(CompGPOList[i, 2] == "1" ? "True" : "False");
                     }
 
                     //Only if applicable
@@ -1087,7 +1095,7 @@ namespace gpdiag.solnotia.com
                         }
                         else
                         {
-                            this.listView1.Items[p++].SubItems.Add("False");
+                            this.listView1.Items[p++].SubItems.Add(CompGPOList[i, 4] == "1" ? "True" : "False");
                         }
 
                     }
@@ -1152,7 +1160,7 @@ namespace gpdiag.solnotia.com
                             CGPOWarn++;
                         }
                         else
-                            this.listView1.Items[p++].SubItems.Add("True");
+                            this.listView1.Items[p++].SubItems.Add(CompGPOList[i, 7] == "1" ? "True" : "False");
                      }
                
                     // Column 8 is "" rather than null when no filter is linked, so this row
@@ -1182,9 +1190,9 @@ namespace gpdiag.solnotia.com
                             //If status msg is there and it doesn't include "Succeeded", flag it.
                             if (UserGPOList[i, 9] != null)
                             {
-                                // As for the computer, any status text without "succeeded" is
-                                // shown red and counted as critical.
-                                if (UserGPOList[i, 9].IndexOf("succeeded") == -1)
+                                // As for the computer, with highlighting on, any status text
+                                // without "succeeded" is shown red and counted as critical.
+                                if (UserGPOList[i, 9].IndexOf("succeeded") == -1 & this.highlightPossibleProblemsToolStripMenuItem.Checked)
                                 {
                                     listView1.Items[p].SubItems[0].BackColor = Color.Red;
                                     listView1.Items[p].SubItems[0].Font = new Font("Segoe UI", 11, FontStyle.Bold);
@@ -1240,7 +1248,7 @@ namespace gpdiag.solnotia.com
                         }
                         else
                         {
-                            this.listView1.Items[p++].SubItems.Add("True");
+                            this.listView1.Items[p++].SubItems.Add(UserGPOList[i, 1] == "1" ? "True" : "False");
                         }
 
 
@@ -1255,7 +1263,7 @@ namespace gpdiag.solnotia.com
                         }
                         else
                         {
-                            this.listView1.Items[p++].SubItems.Add("False");
+                            this.listView1.Items[p++].SubItems.Add(UserGPOList[i, 2] == "1" ? "True" : "False");
                         }
 
                         //Only if applicable
@@ -1272,7 +1280,7 @@ namespace gpdiag.solnotia.com
                             }
                             else
                             {
-                                this.listView1.Items[p++].SubItems.Add("False");
+                                this.listView1.Items[p++].SubItems.Add(UserGPOList[i, 4] == "1" ? "True" : "False");
                             }
 
                         }
@@ -1327,7 +1335,7 @@ namespace gpdiag.solnotia.com
                                 UGPOWarn++;
                             }
                             else
-                                this.listView1.Items[p++].SubItems.Add("True");
+                                this.listView1.Items[p++].SubItems.Add(UserGPOList[i, 7] == "1" ? "True" : "False");
                         }
 
                         if (UserGPOList[i, 8] != null)
@@ -1451,8 +1459,9 @@ namespace gpdiag.solnotia.com
                     if (CmptrExtensionStateList[i, 7] != null)
                     {
                         this.listView1.Items.Add("Slow Link detected during last processing?").Group = this.listView1.Groups["listViewGroupExtension"];
-                        // PrevSlowLink "1" counts as a warning, not as a critical error.
-                        if (CmptrExtensionStateList[i, 7] == "1")
+                        // With highlighting on, PrevSlowLink "1" counts as a warning, not as a
+                        // critical error.
+                        if (CmptrExtensionStateList[i, 7] == "1" & this.highlightPossibleProblemsToolStripMenuItem.Checked)
                         {
                             listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                             listView1.Items[p].SubItems.Add("True");
@@ -1462,7 +1471,7 @@ namespace gpdiag.solnotia.com
                         }
                         else
                         {
-                            this.listView1.Items[p++].SubItems.Add("False");
+                            this.listView1.Items[p++].SubItems.Add(CmptrExtensionStateList[i, 7] == "1" ? "True" : "False");
                         }
                     }
 
@@ -1470,9 +1479,9 @@ namespace gpdiag.solnotia.com
                     {
                         this.listView1.Items.Add("Last Extension Status").Group = this.listView1.Groups["listViewGroupExtension"];
                         // GetExtensionState writes "succeeded" only when the Status value is 0.
-                        // Any other text, including the Win32 error message, is shown red and
-                        // counted as critical.
-                        if (CmptrExtensionStateList[i, 8].IndexOf("succeeded") == -1)
+                        // With highlighting on, any other text, including the Win32 error
+                        // message, is shown red and counted as critical.
+                        if (CmptrExtensionStateList[i, 8].IndexOf("succeeded") == -1 & this.highlightPossibleProblemsToolStripMenuItem.Checked)
                         {
                             listView1.Items[p].SubItems[0].BackColor = Color.Red;
                             listView1.Items[p].SubItems.Add(CmptrExtensionStateList[i, 8]);
@@ -1606,7 +1615,7 @@ namespace gpdiag.solnotia.com
                         if (UsrExtensionStateList[i, 7] != null)
                         {
                             this.listView1.Items.Add("Slow Link detected during last processing?").Group = this.listView1.Groups["listViewGroupExtensionUser"];
-                            if (UsrExtensionStateList[i, 7] == "1")
+                            if (UsrExtensionStateList[i, 7] == "1" & this.highlightPossibleProblemsToolStripMenuItem.Checked)
                             {
                                 listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                                 listView1.Items[p].SubItems.Add("True");
@@ -1616,14 +1625,14 @@ namespace gpdiag.solnotia.com
                             }
                             else
                             {
-                                this.listView1.Items[p++].SubItems.Add("False");
+                                this.listView1.Items[p++].SubItems.Add(UsrExtensionStateList[i, 7] == "1" ? "True" : "False");
                             }
                         }
 
                         if (UsrExtensionStateList[i, 8] != null)
                         {
                             this.listView1.Items.Add("Last Extension Status").Group = this.listView1.Groups["listViewGroupExtensionUser"];
-                            if (UsrExtensionStateList[i, 8].IndexOf("succeeded") == -1)
+                            if (UsrExtensionStateList[i, 8].IndexOf("succeeded") == -1 & this.highlightPossibleProblemsToolStripMenuItem.Checked)
                             {
                                 listView1.Items[p].SubItems[0].BackColor = Color.Red;
                                 listView1.Items[p].SubItems.Add(UsrExtensionStateList[i, 8]);
@@ -1900,8 +1909,8 @@ namespace gpdiag.solnotia.com
                 if (sw != null)
                 {
                     sw.Close();
-                    MessageBox.Show(Ex.Message, "GP Health Reporter Error");
                 }
+                MessageBox.Show(Ex.Message, "GP Health Reporter Error");
             }
 
 
@@ -2265,8 +2274,14 @@ namespace gpdiag.solnotia.com
                     HTMRSOP = System.Environment.ExpandEnvironmentVariables("%temp%") + "\\TempRSOPReport.HTML";
                     // The report is written to a fixed temp file name, which is overwritten on
                     // each run.
-                    RSOPQuery.GenerateReportToFile(GPMGMTLib.GPMReportType.repHTML, HTMRSOP);
-                    RSOPQuery.ReleaseQueryResults();
+                    try
+                    {
+                        RSOPQuery.GenerateReportToFile(GPMGMTLib.GPMReportType.repHTML, HTMRSOP);
+                    }
+                    finally
+                    {
+                        RSOPQuery.ReleaseQueryResults();
+                    }
 
                         RSOPForm rsopreportform = new RSOPForm();
                         WebBrowser RSOPWebBrowser = (WebBrowser)rsopreportform.Controls.Find("webBrowser_RSOP", true)[0];
@@ -2275,7 +2290,6 @@ namespace gpdiag.solnotia.com
 
                         rsopreportform.Text = "GP Health Reporter -- RSOP Report for Computer: " + computerName + " and currently logged-on User: " + CurrentUser;
                         rsopreportform.Show();
-                    RSOPQuery.ReleaseQueryResults();
                 }
 
                 

@@ -8,7 +8,7 @@ namespace gpdiag.solnotia.com
     /// </summary>
     public partial class Form_Credentials : Form
     {
-        // DOMAIN\user as typed, or null when no name was typed
+        // DOMAIN\user or user@domain as typed, or null when no name was typed
         public string m_connectUser;
         public string m_connectPwd;
 
