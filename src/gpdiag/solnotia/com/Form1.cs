@@ -757,18 +757,11 @@ namespace gpdiag.solnotia.com
                     //2.0 Style
                     GPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\Status\\GPExtensions");
                 }
-                if (LastTimeAlt != null)
-                {
-                    // Computer history comes from the History key already opened as LastTimeAlt,
-                    // which also supplied dcUsed and the DNS suffix.
-                    CmptrExtensionStateList = GetExtensionState(LastTimeAlt, GPOExt, UserPolicy, "Computer");
-                }
-                else
-                {
-                    // Without a History key, GetExtensionState returns the one-cell "No Extension
-                    // History Information Found" array, as it does for the user.
-                    CmptrExtensionStateList = GetExtensionState(null, GPOExt, UserPolicy, "Computer");
-                }
+                // Computer history comes from the History key already opened as LastTimeAlt,
+                // which also supplied dcUsed and the DNS suffix. Without that key, GetExtensionState
+                // returns the one-cell "No Extension History Information Found" array, as it does
+                // for the user.
+                CmptrExtensionStateList = GetExtensionState(LastTimeAlt, GPOExt, UserPolicy, "Computer");
 
                 //User extension history
                 RegistryKey UserGPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\" + SID + "\\History");
