@@ -71,7 +71,7 @@ namespace ADObjPicker
                 init.cDsScopeInfos = 1;
                 init.aDsScopeInfos = scopePtr;
                 picker.Initialize(ref init);
-                picker.InvodeDialog(hwndOwner, ref selection);
+                picker.InvokeDialog(hwndOwner, ref selection);
             }
             finally
             {

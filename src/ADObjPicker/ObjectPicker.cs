@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace ADObjPicker
 {
     /// <summary>
-    /// Restricts the user to only be able to select the object types listed in at least
-    /// one of
+    /// The DSOP_DOWNLEVEL_FILTER_ flags of DSOP_FILTER_FLAGS: the object types shown in
+    /// down-level scopes.
     /// </summary>
     [Flags]
     public enum adPickerDownlevelFilter : uint
@@ -138,7 +138,7 @@ namespace ADObjPicker
         // STDMETHOD(Initialize) (THIS_ DSOP_INIT_INFO *pdsoiInitInfo) PURE;
         void Initialize([In] ref dsopInitInfo InitInfo);
         //STDMETHOD(InvokeDialog) (THIS_ HWND hwndParent,IDataObject **ppdoSelections)PURE;
-        void InvodeDialog([In] IntPtr hwndParent, [In, Out] ref IDataObject ppdoSelection);
+        void InvokeDialog([In] IntPtr hwndParent, [In, Out] ref IDataObject ppdoSelection);
     }
 
     /// <summary>
