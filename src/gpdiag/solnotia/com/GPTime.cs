@@ -65,7 +65,7 @@ namespace gpdiag.solnotia.com
                 foreach (String SK in subKeyArray) // HKLM\Software\Microsoft\Group Policy\State subkeys
                 {             // like a directory path - this one has EventID 1704 (currentUserSID)
                     // the gpState User key will match the logged on user
-                    if (String.Compare(SK.ToString(), CurrentUserSID, true) == 0)
+                    if (String.Compare(SK, CurrentUserSID, true) == 0)
                     {        // Current user logged into test machine
                         RegistryKey userKeysRegKey = stateKey.OpenSubKey(
                             (SK + @"\Extension-List\{00000000-0000-0000-0000-000000000000}"));
@@ -107,19 +107,19 @@ namespace gpdiag.solnotia.com
                 FileTimeToLocalFileTime(ref gpStart, ref gpLocal);
 
                 FileTimeToSystemTime(ref gpLocal, ref gpSystemTimeStart);
-                DateTime dtStart = new DateTime((Int32)gpSystemTimeStart.wYear, 
-                    (Int32)gpSystemTimeStart.wMonth, (Int32)gpSystemTimeStart.wDay, 
-                    (Int32)gpSystemTimeStart.wHour, (Int32)gpSystemTimeStart.wMinute, 
-                    (Int32)gpSystemTimeStart.wSecond, (Int32)gpSystemTimeStart.wMilliseconds,
+                DateTime dtStart = new DateTime(gpSystemTimeStart.wYear, 
+                    gpSystemTimeStart.wMonth, gpSystemTimeStart.wDay, 
+                    gpSystemTimeStart.wHour, gpSystemTimeStart.wMinute, 
+                    gpSystemTimeStart.wSecond, gpSystemTimeStart.wMilliseconds,
                     new System.Globalization.GregorianCalendar());
                 gptimeArray[arrayCounter++] = key + " Group Policy processing cycle: ";
                 // Minutes and seconds are padded to two digits and hours are not, e.g. 9:05:07 on
                 // 3/4/2012.
-                gptimeArray[arrayCounter++] = "Started: " + (Int32)gpSystemTimeStart.wHour + ":" +
-                    ((Int32)gpSystemTimeStart.wMinute).ToString("d2") + ":" +
-                    ((Int32)gpSystemTimeStart.wSecond).ToString("d2") + " on " +
-                    (Int32)gpSystemTimeStart.wMonth + "/" + (Int32)gpSystemTimeStart.wDay + "/" +
-                    (Int32)gpSystemTimeStart.wYear ;
+                gptimeArray[arrayCounter++] = "Started: " + gpSystemTimeStart.wHour + ":" +
+                    gpSystemTimeStart.wMinute.ToString("d2") + ":" +
+                    gpSystemTimeStart.wSecond.ToString("d2") + " on " +
+                    gpSystemTimeStart.wMonth + "/" + gpSystemTimeStart.wDay + "/" +
+                    gpSystemTimeStart.wYear ;
                
 
 
@@ -131,18 +131,18 @@ namespace gpdiag.solnotia.com
                 gpStart.dwHighDateTime = endTimeHi;
                 FileTimeToLocalFileTime(ref gpStart, ref gpLocal);
                 FileTimeToSystemTime(ref gpLocal, ref gpSystemTimeStart);
-                DateTime dtEnd = new DateTime((Int32)gpSystemTimeStart.wYear, 
-                    (Int32)gpSystemTimeStart.wMonth, (Int32)gpSystemTimeStart.wDay,              
-                    (Int32)gpSystemTimeStart.wHour, (Int32)gpSystemTimeStart.wMinute,    
-                    (Int32)gpSystemTimeStart.wSecond, (Int32)gpSystemTimeStart.wMilliseconds,
+                DateTime dtEnd = new DateTime(gpSystemTimeStart.wYear, 
+                    gpSystemTimeStart.wMonth, gpSystemTimeStart.wDay,              
+                    gpSystemTimeStart.wHour, gpSystemTimeStart.wMinute,    
+                    gpSystemTimeStart.wSecond, gpSystemTimeStart.wMilliseconds,
                     new System.Globalization.GregorianCalendar());
                 TimeSpan tSpan = dtEnd - dtStart; // difference between start and end
                 
-                gptimeArray[arrayCounter++] = "Finished: " + (Int32)gpSystemTimeStart.wHour + ":" +
-                    ((Int32)gpSystemTimeStart.wMinute).ToString("d2") + ":" + 
-                    ((Int32)gpSystemTimeStart.wSecond).ToString("d2") + " on " +
-                    (Int32)gpSystemTimeStart.wMonth + "/" + (Int32)gpSystemTimeStart.wDay + "/" +
-                    (Int32)gpSystemTimeStart.wYear;
+                gptimeArray[arrayCounter++] = "Finished: " + gpSystemTimeStart.wHour + ":" +
+                    gpSystemTimeStart.wMinute.ToString("d2") + ":" + 
+                    gpSystemTimeStart.wSecond.ToString("d2") + " on " +
+                    gpSystemTimeStart.wMonth + "/" + gpSystemTimeStart.wDay + "/" +
+                    gpSystemTimeStart.wYear;
 
                 // Hours excludes whole days, so a cycle of 25 hours prints as 1 hour.
                 gptimeArray[arrayCounter++] = "Total elapsed processing time: " + tSpan.Hours + 
