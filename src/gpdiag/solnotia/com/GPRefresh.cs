@@ -41,21 +41,14 @@ namespace gpdiag.solnotia.com
                 ManagementBaseObject _params = pc.GetMethodParameters("Create");
 
                 // Add the input parameters.
-                Control[] dForce = CurrentForm.Controls.Find("checkBox_Force", true);
-                Control[] dBoot  = CurrentForm.Controls.Find("checkBox_Boot", true);
-                Control[] dLogoff= CurrentForm.Controls.Find("checkBox_Logoff", true);
-                Control[] dSync  = CurrentForm.Controls.Find("checkBox_Sync", true);
-                Control[] dTarget  = CurrentForm.Controls.Find("checkBox_TargetComputer", true);
-                Control[] dTarget2  = CurrentForm.Controls.Find("checkBox_TargetUser", true);
-
                 // Each Find result is indexed at 0, so the form must contain every named checkbox
                 // or an exception reaches the catch below.
-                CheckBox force = (CheckBox) dForce[0];
-                CheckBox boot  = (CheckBox) dBoot[0];
-                CheckBox logoff = (CheckBox) dLogoff[0];
-                CheckBox sync = (CheckBox) dSync[0];
-                CheckBox comp = (CheckBox) dTarget[0]; 
-                CheckBox user = (CheckBox) dTarget2[0];
+                CheckBox force = (CheckBox) CurrentForm.Controls.Find("checkBox_Force", true)[0];
+                CheckBox boot  = (CheckBox) CurrentForm.Controls.Find("checkBox_Boot", true)[0];
+                CheckBox logoff = (CheckBox) CurrentForm.Controls.Find("checkBox_Logoff", true)[0];
+                CheckBox sync = (CheckBox) CurrentForm.Controls.Find("checkBox_Sync", true)[0];
+                CheckBox comp = (CheckBox) CurrentForm.Controls.Find("checkBox_TargetComputer", true)[0];
+                CheckBox user = (CheckBox) CurrentForm.Controls.Find("checkBox_TargetUser", true)[0];
 
                 String paramList = "";
                 // A /Target switch is added only when exactly one box is checked. With both or
