@@ -359,12 +359,9 @@ namespace gpdiag.solnotia.com
                 if (connectUser != "")
                 {
                     String[] UserInfo = connectUser.Split('\\');
-                    userToken = new System.IntPtr(0);
-                    IntPtr dupeTokenHandle = new System.IntPtr(0);
 
                     try
                     {
-                        userToken = IntPtr.Zero;
                         // Impersonation starts only after the first WMI query, which already
                         // carries the credentials in ConnectionOptions. With it active, the remote
                         // registry reads that follow run as that user. A name with no domain
@@ -421,13 +418,13 @@ namespace gpdiag.solnotia.com
                 {
                     string ExtName;
                     //we assign the Old CSE, as it does not seem to have a friendly Name in the registration
-                    if (String.Compare(Ext.ToString(), "{35378EAC-683F-11D2-A89A-00C04FBBCFA2}", true) == 0)
+                    if (String.Compare(Ext, "{35378EAC-683F-11D2-A89A-00C04FBBCFA2}", true) == 0)
                     {
                         ExtName = "Registry";
                     }
                     else
                     {
-                        CheckExt = GPOExt.OpenSubKey(Ext.ToString());
+                        CheckExt = GPOExt.OpenSubKey(Ext);
                         if(CheckExt.GetValue("") == null)
                             ExtName ="";
                         else
@@ -508,19 +505,19 @@ namespace gpdiag.solnotia.com
                             String distinguishedName = "";
                             if (connectUser != "")
                             {
-                                using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + @UserName[0], connectUser, connectPwd))
+                                using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + UserName[0], connectUser, connectPwd))
                                 {
                                     distinguishedName = entry.Properties["distinguishedName"][0].ToString();
                                 }
                             }
                             else
                             {
-                                using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + @UserName[0]))
+                                using (DirectoryEntry entry = new DirectoryEntry("LDAP://" + UserName[0]))
                                 {
                                     distinguishedName = entry.Properties["distinguishedName"][0].ToString();
                                 }
                             }
-                            String DS_Query = "(sAMAccountName=" + UserName[1].ToString() + ")";
+                            String DS_Query = "(sAMAccountName=" + UserName[1] + ")";
 
                             if (distinguishedName != "")
                             {
@@ -694,7 +691,6 @@ namespace gpdiag.solnotia.com
 
                  string[] Times = gptime.GetTime(LastTime, GPOpenRegKey, SID, CurrentUser);
              
-                string[] SubTimes = LastTime.GetSubKeyNames();
 
                 //Get Refresh Type, method and related values
 
@@ -1924,7 +1920,7 @@ namespace gpdiag.solnotia.com
             {
                 //get the error string for the status code
                 string error = new System.ComponentModel.Win32Exception(gptStat).Message;
-                CoreStatus = "Core Processing Failed for " + Target + " with error: " + error; ;
+                CoreStatus = "Core Processing Failed for " + Target + " with error: " + error;
             }
             else
                 CoreStatus = "Core Processing for " + Target + " succeeded";
@@ -1985,7 +1981,7 @@ namespace gpdiag.solnotia.com
                         // two's complement. A missing value gives "00000000", whose halves always
                         // match.
                         GPOState[i, 6] = ((int)GPOList.OpenSubKey(GPOIDTerm).GetValue("Version", 0)).ToString("X8");
-                        GPOState[i, 7] = GPOList.OpenSubKey(GPOIDTerm).GetValue("WQLFilterPass", "").ToString(); ;
+                        GPOState[i, 7] = GPOList.OpenSubKey(GPOIDTerm).GetValue("WQLFilterPass", "").ToString();
                         GPOState[i, 8] = GPOList.OpenSubKey(GPOIDTerm).GetValue("WQL-Id", "").ToString();
                         //core processing status is reported on each GPO
                         GPOState[i, 9] = CoreStatus;
@@ -1996,7 +1992,7 @@ namespace gpdiag.solnotia.com
                         GPOState[i, 4] = GPOList.OpenSubKey(GPOIDTerm).GetValue("AccessDenied", "").ToString();
                         GPOState[i, 5] = GPOList.OpenSubKey(GPOIDTerm).GetValue("DisplayName", "").ToString();
                         GPOState[i, 6] = ((int)GPOList.OpenSubKey(GPOIDTerm).GetValue("Version", 0)).ToString("X8");
-                        GPOState[i, 7] = GPOList.OpenSubKey(GPOIDTerm).GetValue("WQLFilterPass", "").ToString(); ;
+                        GPOState[i, 7] = GPOList.OpenSubKey(GPOIDTerm).GetValue("WQLFilterPass", "").ToString();
                         GPOState[i, 8] = GPOList.OpenSubKey(GPOIDTerm).GetValue("WQL-Id", "").ToString();
                         GPOState[i, 9] = CoreStatus;
                     }
@@ -2055,8 +2051,6 @@ namespace gpdiag.solnotia.com
                     RegistryKey TMP = CurrentHistoryKey.OpenSubKey(InitHistExt);
 
                     string[] SubTMP = TMP.GetSubKeyNames();
-                    //Extension status subkeys to match against
-                    string[] looper = CurrentExtensionKey.GetSubKeyNames();
                   
                     foreach (string target in SubTMP)
                     {
@@ -2066,7 +2060,7 @@ namespace gpdiag.solnotia.com
                             // Column 0 holds the friendly name from ExtensionGuids when the
                             // extension is registered, otherwise the raw GUID. ExtensionGuids must
                             // therefore be filled before this method runs.
-                            GPOExtensionList[i, 0] = (string)ExtensionGuids[InitHistExt];
+                            GPOExtensionList[i, 0] = ExtensionGuids[InitHistExt];
                         }
                         else
                         {
@@ -2084,18 +2078,18 @@ namespace gpdiag.solnotia.com
                         // first match is used, because both exits below break out of this loop. If
                         // no status subkey matches, columns 6 to 11 stay null and those rows are
                         // left out of the display.
-                        foreach (string loopernext in looper)
+                        foreach (string StatusExt in ExtStatus)
                         {
                             //if the GUIDs match, set the timestamp
-                            if (loopernext.ToUpper() == InitHistExt.ToUpper())
+                            if (StatusExt.ToUpper() == InitHistExt.ToUpper())
                             {
                                 // LastPolicyTime is read as minutes after TestingDate. A value of
                                 // 1440 shows one day after that base, formatted with the current
                                 // culture's full date and short time pattern. A missing value
                                 // shows the base date itself.
-                                GPOExtensionList[i, 6] = TestingDate.AddMinutes((int)CurrentExtensionKey.OpenSubKey(loopernext).GetValue("LastPolicyTime", 0)).ToString("f");
-                                GPOExtensionList[i, 7] = CurrentExtensionKey.OpenSubKey(loopernext).GetValue("PrevSlowLink", "").ToString();
-                                int gptStat = (int)CurrentExtensionKey.OpenSubKey(loopernext).GetValue("Status", 0);
+                                GPOExtensionList[i, 6] = TestingDate.AddMinutes((int)CurrentExtensionKey.OpenSubKey(StatusExt).GetValue("LastPolicyTime", 0)).ToString("f");
+                                GPOExtensionList[i, 7] = CurrentExtensionKey.OpenSubKey(StatusExt).GetValue("PrevSlowLink", "").ToString();
+                                int gptStat = (int)CurrentExtensionKey.OpenSubKey(StatusExt).GetValue("Status", 0);
                                 if (gptStat != 0)
                                 {
                                     //get the error string for the status code
@@ -2215,7 +2209,7 @@ namespace gpdiag.solnotia.com
         {
             // ReportForm receives the list itself and the indicator colour's name: "Green", "Red",
             // or "Control" when no verdict was set.
-            GenReport = new ReportForm(listView1, label_HealthColor.BackColor.Name.ToString());
+            GenReport = new ReportForm(listView1, label_HealthColor.BackColor.Name);
             GenReport.ShowDialog();
         }
 
