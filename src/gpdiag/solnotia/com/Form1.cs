@@ -231,7 +231,7 @@ namespace gpdiag.solnotia.com
             //Loopback processing state of the computer
             string LoopbackState = "";
             //Fast Logon Optimization state of the computer
-            string CurrentMachinePaths = "";
+            string FastLogonState = "";
 
             WindowsImpersonationContext newContext = null;
             IntPtr userToken = new System.IntPtr(0);
@@ -591,13 +591,13 @@ namespace gpdiag.solnotia.com
                 // reported as enabled.
                 if (Winlogon != null)
                 {
-                    CurrentMachinePaths = Winlogon.GetValue("SyncForegroundPolicy", "Fast Logon Optimization is Enabled").ToString();
-                    if (CurrentMachinePaths != "Fast Logon Optimization is Enabled")
+                    FastLogonState = Winlogon.GetValue("SyncForegroundPolicy", "Fast Logon Optimization is Enabled").ToString();
+                    if (FastLogonState != "Fast Logon Optimization is Enabled")
                     {
-                        if (CurrentMachinePaths == "1")
-                            CurrentMachinePaths = "Fast Logon Optimization has been disabled";
+                        if (FastLogonState == "1")
+                            FastLogonState = "Fast Logon Optimization has been disabled";
                         else
-                            CurrentMachinePaths = "Fast Logon Optimization is Enabled";
+                            FastLogonState = "Fast Logon Optimization is Enabled";
                     }
                 }
                 else
@@ -607,10 +607,10 @@ namespace gpdiag.solnotia.com
                     // else as enabled.
                     if (OSVersion.IndexOf("Server") != -1)
                     {
-                        CurrentMachinePaths = "Fast Logon Optimization has been disabled";
+                        FastLogonState = "Fast Logon Optimization has been disabled";
                     }
                     else
-                        CurrentMachinePaths = "Fast Logon Optimization is Enabled";
+                        FastLogonState = "Fast Logon Optimization is Enabled";
                 }
 
                 RegistryKey UPMSystem = GPOpenRegKey.OpenSubKey("Software\\Policies\\Microsoft\\Windows\\System");
@@ -634,7 +634,7 @@ namespace gpdiag.solnotia.com
                     LoopbackState = "Loopback is Not Enabled";
 
                 //Slow Link Detected in Machine or User Context, as applicable
-                bool SLDetectedConn=false;
+                bool SLDetectedUser=false;
                 bool SLDetectedCmptr;
                 // SlowLink "1" under the machine state key means a slow link was detected; any
                 // other value counts as no.
@@ -654,11 +654,11 @@ namespace gpdiag.solnotia.com
                     // link.
                     if (LastTimeUser.GetValue("SlowLink", "").ToString() == "1")
                     {
-                        SLDetectedConn = true;
+                        SLDetectedUser = true;
                     }
                     else
                     {
-                        SLDetectedConn = false;
+                        SLDetectedUser = false;
                     }
                 }
                 string CompSiteName = "";
@@ -694,33 +694,33 @@ namespace gpdiag.solnotia.com
 
                 //Get Refresh Type, method and related values
 
-                string CMPReft;
-                string CMSReft;
-                string CMPReftR;
-                string CMSReftR;
+                string CompPrevRefreshMode;
+                string CompNextRefreshMode;
+                string CompPrevRefreshReason;
+                string CompNextRefreshReason;
              
                 
-                string UPMReft="";
-                string UMSReft="";
-                string UMPReftR="";
-                string UMSReftR="";
+                string UserPrevRefreshMode="";
+                string UserNextRefreshMode="";
+                string UserPrevRefreshReason="";
+                string UserNextRefreshReason="";
 
                 // Missing values default to 0, shown as Unknown and NoNeedForSync. A stored number
                 // outside the enums is shown as the number itself, because Enum.ToString does that
                 // for undefined values.
-                CMPReft = ((RModes)((int)LastTimeMachine.GetValue("PrevRefreshMode", 0))).ToString();
-                CMSReft = ((RModes)((int)LastTimeMachine.GetValue("NextRefreshMode", 0))).ToString();
-                CMPReftR = ((RReasons)((int)LastTimeMachine.GetValue("PrevRefreshReason", 0))).ToString();
-                CMSReftR = ((RReasons)((int)LastTimeMachine.GetValue("NextRefreshReason", 0))).ToString();
+                CompPrevRefreshMode = ((RModes)((int)LastTimeMachine.GetValue("PrevRefreshMode", 0))).ToString();
+                CompNextRefreshMode = ((RModes)((int)LastTimeMachine.GetValue("NextRefreshMode", 0))).ToString();
+                CompPrevRefreshReason = ((RReasons)((int)LastTimeMachine.GetValue("PrevRefreshReason", 0))).ToString();
+                CompNextRefreshReason = ((RReasons)((int)LastTimeMachine.GetValue("NextRefreshReason", 0))).ToString();
                 
                 if (SID != "")
                 {
                     RegistryKey LastTimeUser = LastTime.OpenSubKey(SID);
 
-                    UPMReft = ((RModes)((int)LastTimeUser.GetValue("PrevRefreshMode", 0))).ToString();
-                    UMSReft = ((RModes)((int)LastTimeUser.GetValue("NextRefreshMode", 0))).ToString();
-                    UMPReftR = ((RReasons)((int)LastTimeUser.GetValue("PrevRefreshReason", 0))).ToString();
-                    UMSReftR = ((RReasons)((int)LastTimeUser.GetValue("NextRefreshReason", 0))).ToString();
+                    UserPrevRefreshMode = ((RModes)((int)LastTimeUser.GetValue("PrevRefreshMode", 0))).ToString();
+                    UserNextRefreshMode = ((RModes)((int)LastTimeUser.GetValue("NextRefreshMode", 0))).ToString();
+                    UserPrevRefreshReason = ((RReasons)((int)LastTimeUser.GetValue("PrevRefreshReason", 0))).ToString();
+                    UserNextRefreshReason = ((RReasons)((int)LastTimeUser.GetValue("NextRefreshReason", 0))).ToString();
                 }
 
                 
@@ -790,7 +790,7 @@ namespace gpdiag.solnotia.com
                 }  
 
                 //Build Key Counters
-                Font ph = new Font("Segoe UI", 11, FontStyle.Underline);
+                Font linkFont = new Font("Segoe UI", 11, FontStyle.Underline);
                 
                 //Total of critical errors, used to determine whether to turn the health indicator red or not
                 int TotalCrit = 0;
@@ -836,28 +836,28 @@ namespace gpdiag.solnotia.com
                 
                 //show machine versions of each flag, flagged ones get !!! in the third column
                 listView1.Items.Add("Fast Logon Optimization").Group = this.listView1.Groups["listViewGroupGeneral"];
-                // CurrentMachinePaths is always one of the two texts set above. Every state other
+                // FastLogonState is always one of the two texts set above. Every state other
                 // than disabled is flagged and counted in CompWarn. With highlighting off, the row
                 // is added plain and nothing is counted.
-                if (CurrentMachinePaths != "Fast Logon Optimization has been disabled" & this.highlightPossibleProblemsToolStripMenuItem.Checked)
+                if (FastLogonState != "Fast Logon Optimization has been disabled" & this.highlightPossibleProblemsToolStripMenuItem.Checked)
                 {
                     listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
-                    listView1.Items[p].SubItems.Add(CurrentMachinePaths);
-                    // new Font(ph, Bold) replaces ph's style, so flagged labels are bold without
-                    // underline. The red rows pass Bold | Underline to keep the underline.
-                    listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                    listView1.Items[p].SubItems.Add(FastLogonState);
+                    // new Font(linkFont, Bold) replaces linkFont's style, so flagged labels are bold
+                    // without underline. The red rows pass Bold | Underline to keep the underline.
+                    listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                     this.listView1.Items[p++].SubItems.Add("!!!");
                     CompWarn++;
                 }
                 else
-                    this.listView1.Items[p++].SubItems.Add(CurrentMachinePaths);
+                    this.listView1.Items[p++].SubItems.Add(FastLogonState);
 
                 this.listView1.Items.Add("Loopback State").Group = this.listView1.Groups["listViewGroupGeneral"];
                 if (LoopbackState != "Loopback is Not Enabled" & this.highlightPossibleProblemsToolStripMenuItem.Checked)
                 {
                     listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                     listView1.Items[p].SubItems.Add(LoopbackState);
-                    listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                    listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                     this.listView1.Items[p++].SubItems.Add("!!!");
                     CompWarn++;
                 }
@@ -869,7 +869,7 @@ namespace gpdiag.solnotia.com
                 {
                     listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                     listView1.Items[p].SubItems.Add(SLDetectedCmptr.ToString());
-                    listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                    listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                     this.listView1.Items[p++].SubItems.Add("!!!");
                     CompWarn++;
                 }
@@ -897,13 +897,13 @@ namespace gpdiag.solnotia.com
               
                 //Add certain Values from Policy Processing/ GP refresh
                 listView1.Items.Add("Previous Foreground Refresh Mode was").Group = this.listView1.Groups["listViewGroupGeneral"];
-                this.listView1.Items[p++].SubItems.Add(CMPReft);
+                this.listView1.Items[p++].SubItems.Add(CompPrevRefreshMode);
                 listView1.Items.Add("Previous Foreground Refresh Reason was").Group = this.listView1.Groups["listViewGroupGeneral"];
-                this.listView1.Items[p++].SubItems.Add(CMPReftR);
+                this.listView1.Items[p++].SubItems.Add(CompPrevRefreshReason);
                 listView1.Items.Add("Next Foreground Refresh Mode is").Group = this.listView1.Groups["listViewGroupGeneral"];
-                this.listView1.Items[p++].SubItems.Add(CMSReft);
+                this.listView1.Items[p++].SubItems.Add(CompNextRefreshMode);
                 listView1.Items.Add("Next Foreground Refresh Reason is").Group = this.listView1.Groups["listViewGroupGeneral"];
-                this.listView1.Items[p++].SubItems.Add(CMSReftR);
+                this.listView1.Items[p++].SubItems.Add(CompNextRefreshReason);
 
 
                 //User-specific info
@@ -928,16 +928,16 @@ namespace gpdiag.solnotia.com
                     this.listView1.Items[p++].SubItems.Add(UserAccountLDAPPath);
 
                     listView1.Items.Add("Slow Link detected by User during last GP Processing?").Group = this.listView1.Groups["listViewGroupGeneralUser"];
-                    if (SLDetectedConn & this.highlightPossibleProblemsToolStripMenuItem.Checked)
+                    if (SLDetectedUser & this.highlightPossibleProblemsToolStripMenuItem.Checked)
                     {
                         listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
-                        listView1.Items[p].SubItems.Add(SLDetectedConn.ToString());
-                        listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                        listView1.Items[p].SubItems.Add(SLDetectedUser.ToString());
+                        listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                         this.listView1.Items[p++].SubItems.Add("!!!");
                         UserWarn++;
                     }
                     else
-                        this.listView1.Items[p++].SubItems.Add(SLDetectedConn.ToString());
+                        this.listView1.Items[p++].SubItems.Add(SLDetectedUser.ToString());
 
                     //Blank Row
                     listView1.Items.Add("").Group = this.listView1.Groups["listViewGroupGeneralUser"];
@@ -957,13 +957,13 @@ namespace gpdiag.solnotia.com
                     //Add User Policy Processing Info
                     //Add certain Values from Policy Processing/ GP refresh
                     listView1.Items.Add("Previous Foreground Refresh Mode was").Group = this.listView1.Groups["listViewGroupGeneralUser"];
-                    this.listView1.Items[p++].SubItems.Add(UPMReft);
+                    this.listView1.Items[p++].SubItems.Add(UserPrevRefreshMode);
                     listView1.Items.Add("Previous Foreground Refresh Reason was").Group = this.listView1.Groups["listViewGroupGeneralUser"];
-                    this.listView1.Items[p++].SubItems.Add(UMPReftR);
+                    this.listView1.Items[p++].SubItems.Add(UserPrevRefreshReason);
                     listView1.Items.Add("Next Foreground Refresh Mode is").Group = this.listView1.Groups["listViewGroupGeneralUser"];
-                    this.listView1.Items[p++].SubItems.Add(UMSReft);
+                    this.listView1.Items[p++].SubItems.Add(UserNextRefreshMode);
                     listView1.Items.Add("Next Foreground Refresh Reason is").Group = this.listView1.Groups["listViewGroupGeneralUser"];
-                    this.listView1.Items[p++].SubItems.Add(UMSReftR);
+                    this.listView1.Items[p++].SubItems.Add(UserNextRefreshReason);
                 }
 
                 //Build GPO List
@@ -989,7 +989,7 @@ namespace gpdiag.solnotia.com
                                 listView1.Items[p].SubItems[0].BackColor = Color.Red;
                                 listView1.Items[p].SubItems[0].Font = new Font("Segoe UI", 11, FontStyle.Bold);
                                 listView1.Items[p].SubItems.Add(CompGPOList[i, 9]);
-                                listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold | FontStyle.Underline);
+                                listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold | FontStyle.Underline);
                                 this.listView1.Items[p++].SubItems.Add("!!!");
 
                                 // The blank spacer after the core row is added only when column 9
@@ -1024,7 +1024,7 @@ namespace gpdiag.solnotia.com
                         // cursor set in listView1_ItemMouseHover.
                         if (CompGPOList[i, 5].ToUpper() != "LOCAL GROUP POLICY")
                         {
-                            listView1.Items[p].SubItems[0].Font = ph;
+                            listView1.Items[p].SubItems[0].Font = linkFont;
                             listView1.Items[p].SubItems[0].ForeColor = Color.Blue;
                             this.listView1.Items[p++].SubItems.Add(CompGPOList[i, 5]);
                         }
@@ -1044,7 +1044,7 @@ namespace gpdiag.solnotia.com
                     {
                         listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                         listView1.Items[p].SubItems.Add("False");
-                        listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                        listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                         this.listView1.Items[p++].SubItems.Add("!!!");
                         CGPOWarn++;
                     }
@@ -1059,7 +1059,7 @@ namespace gpdiag.solnotia.com
                     {
                         listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                         listView1.Items[p].SubItems.Add("True");
-                        listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                        listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                         this.listView1.Items[p++].SubItems.Add("!!!");
                         CGPOWarn++;
                     }
@@ -1078,7 +1078,7 @@ namespace gpdiag.solnotia.com
                         {
                             listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                             listView1.Items[p].SubItems.Add("True");
-                            listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                            listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                             this.listView1.Items[p++].SubItems.Add("!!!");
                             CGPOWarn++;
                         }
@@ -1117,7 +1117,7 @@ namespace gpdiag.solnotia.com
                                 }
 
                                 this.listView1.Items[p].SubItems.Add("GPT Version: " + CompGPOList[i, 6].Substring(0, 4) + ", GPC Version: " + CompGPOList[i, 6].Substring(4, 4));
-                                this.listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold | FontStyle.Underline);
+                                this.listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold | FontStyle.Underline);
                                 this.listView1.Items[p++].SubItems.Add("!!!");
                             }
                             else
@@ -1144,7 +1144,7 @@ namespace gpdiag.solnotia.com
                         {
                             listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                             listView1.Items[p].SubItems.Add("False");
-                            listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                            listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                             this.listView1.Items[p++].SubItems.Add("!!!");
                             CGPOWarn++;
                         }
@@ -1186,7 +1186,7 @@ namespace gpdiag.solnotia.com
                                     listView1.Items[p].SubItems[0].BackColor = Color.Red;
                                     listView1.Items[p].SubItems[0].Font = new Font("Segoe UI", 11, FontStyle.Bold);
                                     listView1.Items[p].SubItems.Add(UserGPOList[i, 9]);
-                                    listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold | FontStyle.Underline);
+                                    listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold | FontStyle.Underline);
                                     this.listView1.Items[p++].SubItems.Add("!!!");
 
                                     listView1.Items.Add("").Group = this.listView1.Groups["listViewGroupGeneralUser"];
@@ -1213,7 +1213,7 @@ namespace gpdiag.solnotia.com
                             listView1.Items.Add("GPO Display Name").Group = this.listView1.Groups["listViewGroupGPOListUser"];
                             if (UserGPOList[i, 5].ToUpper() != "LOCAL GROUP POLICY")
                             {
-                                listView1.Items[p].SubItems[0].Font = ph;
+                                listView1.Items[p].SubItems[0].Font = linkFont;
                                 listView1.Items[p].SubItems[0].ForeColor = Color.Blue;
                                 this.listView1.Items[p++].SubItems.Add(UserGPOList[i, 5]);
                             }
@@ -1231,7 +1231,7 @@ namespace gpdiag.solnotia.com
                         {
                             listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                             listView1.Items[p].SubItems.Add("False");
-                            listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                            listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                             this.listView1.Items[p++].SubItems.Add("!!!");
                             UGPOWarn++;
                         }
@@ -1246,7 +1246,7 @@ namespace gpdiag.solnotia.com
                         {
                             listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                             listView1.Items[p].SubItems.Add("True");
-                            listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                            listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                             this.listView1.Items[p++].SubItems.Add("!!!");
                             UGPOWarn++;
                         }
@@ -1263,7 +1263,7 @@ namespace gpdiag.solnotia.com
                             {
                                 listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                                 listView1.Items[p].SubItems.Add("True");
-                                listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                                listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                                 this.listView1.Items[p++].SubItems.Add("!!!");
                                 UGPOWarn++;
                             }
@@ -1296,7 +1296,7 @@ namespace gpdiag.solnotia.com
                                         listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                                     }
                                     this.listView1.Items[p].SubItems.Add("GPT Version: " + UserGPOList[i, 6].Substring(0, 4) + ", GPC Version: " + UserGPOList[i, 6].Substring(4, 4));
-                                    this.listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold | FontStyle.Underline);
+                                    this.listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold | FontStyle.Underline);
                                     this.listView1.Items[p++].SubItems.Add("!!!");
                                 }
                                 else
@@ -1319,7 +1319,7 @@ namespace gpdiag.solnotia.com
                             {
                                 listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                                 listView1.Items[p].SubItems.Add("False");
-                                listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                                listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                                 this.listView1.Items[p++].SubItems.Add("!!!");
                                 UGPOWarn++;
                             }
@@ -1423,7 +1423,7 @@ namespace gpdiag.solnotia.com
                             {
                                 listView1.Items[p].SubItems[0].BackColor = Color.Red;
                                 this.listView1.Items[p].SubItems.Add("GPT Version: " + CmptrExtensionStateList[i, 5].Substring(0, 4) + ", GPC Version: " + CmptrExtensionStateList[i, 5].Substring(4, 4));
-                                this.listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold | FontStyle.Underline);
+                                this.listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold | FontStyle.Underline);
                                 this.listView1.Items[p++].SubItems.Add("!!!");
                                 TotalCrit++;
                                 CMPCrit++;
@@ -1454,7 +1454,7 @@ namespace gpdiag.solnotia.com
                         {
                             listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                             listView1.Items[p].SubItems.Add("True");
-                            listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                            listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                             this.listView1.Items[p++].SubItems.Add("!!!");
                             CMPWarn++;
                         }
@@ -1474,7 +1474,7 @@ namespace gpdiag.solnotia.com
                         {
                             listView1.Items[p].SubItems[0].BackColor = Color.Red;
                             listView1.Items[p].SubItems.Add(CmptrExtensionStateList[i, 8]);
-                            listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold | FontStyle.Underline);
+                            listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold | FontStyle.Underline);
                             this.listView1.Items[p++].SubItems.Add("!!!");
                             TotalCrit++;
                             CMPCrit++;
@@ -1579,7 +1579,7 @@ namespace gpdiag.solnotia.com
                                 {
                                     listView1.Items[p].SubItems[0].BackColor = Color.Red;
                                     this.listView1.Items[p].SubItems.Add("GPT Version: " + UsrExtensionStateList[i, 5].Substring(0, 4) + ", GPC Version: " + UsrExtensionStateList[i, 5].Substring(4, 4));
-                                    this.listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold | FontStyle.Underline);
+                                    this.listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold | FontStyle.Underline);
                                     this.listView1.Items[p++].SubItems.Add("!!!");
                                     TotalCrit++;
                                     UMPCrit++;
@@ -1608,7 +1608,7 @@ namespace gpdiag.solnotia.com
                             {
                                 listView1.Items[p].SubItems[0].BackColor = Color.Yellow;
                                 listView1.Items[p].SubItems.Add("True");
-                                listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                                listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                                 this.listView1.Items[p++].SubItems.Add("!!!");
                                 UMPWarn++;
                             }
@@ -1625,7 +1625,7 @@ namespace gpdiag.solnotia.com
                             {
                                 listView1.Items[p].SubItems[0].BackColor = Color.Red;
                                 listView1.Items[p].SubItems.Add(UsrExtensionStateList[i, 8]);
-                                listView1.Items[p].SubItems[0].Font = new Font(ph, FontStyle.Bold);
+                                listView1.Items[p].SubItems[0].Font = new Font(linkFont, FontStyle.Bold);
                                 this.listView1.Items[p++].SubItems.Add("!!!");
                                 TotalCrit++;
                                 UMPCrit++;
@@ -2048,11 +2048,11 @@ namespace gpdiag.solnotia.com
 
                 foreach (string InitHistExt in HistExt)
                 {
-                    RegistryKey TMP = CurrentHistoryKey.OpenSubKey(InitHistExt);
+                    RegistryKey HistExtKey = CurrentHistoryKey.OpenSubKey(InitHistExt);
 
-                    string[] SubTMP = TMP.GetSubKeyNames();
+                    string[] HistGPOs = HistExtKey.GetSubKeyNames();
                   
-                    foreach (string target in SubTMP)
+                    foreach (string HistGPO in HistGPOs)
                     {
                         //sanitize/ clean up extension names
                         if (ExtensionGuids.ContainsKey(InitHistExt))
@@ -2067,11 +2067,11 @@ namespace gpdiag.solnotia.com
                             GPOExtensionList[i, 0] = InitHistExt;
                         }
                         //Above reads all GPOs in each extension guid, and for each extension guid, for each GPO init the array for the rest of the counters/ extra columns
-                        GPOExtensionList[i, 1] = TMP.OpenSubKey(target).GetValue("DisplayName", "").ToString();
-                        GPOExtensionList[i, 2] = TMP.OpenSubKey(target).GetValue("DSPath", "").ToString();
-                        GPOExtensionList[i, 3] = TMP.OpenSubKey(target).GetValue("FileSysPath", "").ToString();
-                        GPOExtensionList[i, 4] = TMP.OpenSubKey(target).GetValue("Link", "").ToString();
-                        GPOExtensionList[i, 5] = ((int)TMP.OpenSubKey(target).GetValue("Version", 0)).ToString("X8");
+                        GPOExtensionList[i, 1] = HistExtKey.OpenSubKey(HistGPO).GetValue("DisplayName", "").ToString();
+                        GPOExtensionList[i, 2] = HistExtKey.OpenSubKey(HistGPO).GetValue("DSPath", "").ToString();
+                        GPOExtensionList[i, 3] = HistExtKey.OpenSubKey(HistGPO).GetValue("FileSysPath", "").ToString();
+                        GPOExtensionList[i, 4] = HistExtKey.OpenSubKey(HistGPO).GetValue("Link", "").ToString();
+                        GPOExtensionList[i, 5] = ((int)HistExtKey.OpenSubKey(HistGPO).GetValue("Version", 0)).ToString("X8");
 
                         // The history key and the status key name the same extension by GUID,
                         // possibly in different case, so they are compared upper-cased. Only the
@@ -2241,7 +2241,7 @@ namespace gpdiag.solnotia.com
                 // remoteHost is the name as typed, so "localhost" or a short name is passed to
                 // GPMC unchanged.
                 RSOPQuery.LoggingComputer = this.remoteHost;
-                GPMGMTLib.IGPMConstants GPC = RSOP.GetConstants();
+                GPMGMTLib.IGPMConstants GPMConstants = RSOP.GetConstants();
                 //Check to see a user is logged on so we can generate accurate RSOP output
                 if (CurrentUser != "No user logged on")
                 {
@@ -2249,7 +2249,7 @@ namespace gpdiag.solnotia.com
                 }
                 else
                 {
-                    RSOPQuery.LoggingFlags=GPC.RsopLoggingNoUser;
+                    RSOPQuery.LoggingFlags=GPMConstants.RsopLoggingNoUser;
                 }
 
                 //Show the wait cursor
