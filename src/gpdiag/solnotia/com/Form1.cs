@@ -2256,28 +2256,26 @@ namespace gpdiag.solnotia.com
                 Cursor.Current = Cursors.WaitCursor;
                 //run the RSOP against the computer
                 RSOPQuery.CreateQueryResults();
+                //provides heterogenous environment compatibility
+                HTMRSOP = System.Environment.ExpandEnvironmentVariables("%temp%") + "\\TempRSOPReport.HTML";
+                // The report is written to a fixed temp file name, which is overwritten on
+                // each run.
+                try
                 {
-                    //provides heterogenous environment compatibility
-                    HTMRSOP = System.Environment.ExpandEnvironmentVariables("%temp%") + "\\TempRSOPReport.HTML";
-                    // The report is written to a fixed temp file name, which is overwritten on
-                    // each run.
-                    try
-                    {
-                        RSOPQuery.GenerateReportToFile(GPMGMTLib.GPMReportType.repHTML, HTMRSOP);
-                    }
-                    finally
-                    {
-                        RSOPQuery.ReleaseQueryResults();
-                    }
-
-                        RSOPForm rsopreportform = new RSOPForm();
-                        WebBrowser RSOPWebBrowser = (WebBrowser)rsopreportform.Controls.Find("webBrowser_RSOP", true)[0];
-                        Uri RSOPUri = new Uri(HTMRSOP);
-                        RSOPWebBrowser.Url = RSOPUri;
-
-                        rsopreportform.Text = "GP Health Reporter -- RSOP Report for Computer: " + computerName + " and currently logged-on User: " + CurrentUser;
-                        rsopreportform.Show();
+                    RSOPQuery.GenerateReportToFile(GPMGMTLib.GPMReportType.repHTML, HTMRSOP);
                 }
+                finally
+                {
+                    RSOPQuery.ReleaseQueryResults();
+                }
+
+                RSOPForm rsopreportform = new RSOPForm();
+                WebBrowser RSOPWebBrowser = (WebBrowser)rsopreportform.Controls.Find("webBrowser_RSOP", true)[0];
+                Uri RSOPUri = new Uri(HTMRSOP);
+                RSOPWebBrowser.Url = RSOPUri;
+
+                rsopreportform.Text = "GP Health Reporter -- RSOP Report for Computer: " + computerName + " and currently logged-on User: " + CurrentUser;
+                rsopreportform.Show();
 
                 
             }
