@@ -2020,14 +2020,11 @@ namespace gpdiag.solnotia.com
             if (CurrentHistoryKey != null)
             {
 
-                string[] HistExt;
-                HistExt = CurrentHistoryKey.GetSubKeyNames();
+                string[] HistExt = CurrentHistoryKey.GetSubKeyNames();
                 //After you get all the names, go and get times for last CSE completion (aka processing run)
-                string[] ExtStatus;
-                ExtStatus = CurrentExtensionKey.GetSubKeyNames();
+                string[] ExtStatus = CurrentExtensionKey.GetSubKeyNames();
                 //get count
-                int Counter;
-                Counter = 0;
+                int Counter = 0;
                 //Need to retrieve count of consolidated policies in each of HistExt, which gives the row count of the array
                 foreach (string GPOEXT in HistExt)
                 {
@@ -2038,8 +2035,7 @@ namespace gpdiag.solnotia.com
                     Counter = Counter + CurrentHistoryKey.OpenSubKey(GPOEXT).GetSubKeyNames().Length;
                 }
 
-                string[,] GPOExtensionList;
-                GPOExtensionList = new string[Counter, 12];
+                string[,] GPOExtensionList = new string[Counter, 12];
 
                 //Array counter
                 int i = 0;
@@ -2197,8 +2193,7 @@ namespace gpdiag.solnotia.com
             }
             else
             {
-                string[,] GPOExtensionList;
-                GPOExtensionList = new string[1, 1];
+                string[,] GPOExtensionList = new string[1, 1];
                 GPOExtensionList[0, 0] = "No Extension History Information Found";
                 return GPOExtensionList;
             }
