@@ -18,4 +18,4 @@ namespace gpdiag.solnotia.com
             Application.Run(new Form1());
         }    // end method - Main()
     }        // end class  - Program    
-}            // namespace fulll  - gpdiag.solnotia.com
+}            // namespace full  - gpdiag.solnotia.com
