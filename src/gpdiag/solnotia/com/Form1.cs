@@ -119,10 +119,10 @@ namespace gpdiag.solnotia.com
                         // window.
                         GPMGMTLib.GPMGPO objGPMGPO = (GPMGMTLib.GPMGPO)GPSettingsGPMGPOCollection[1];
                         //provides heterogenous environment support, so that tool is source (GPC) server agnostic
-                        string GPSettingsGPReportDir = System.Environment.ExpandEnvironmentVariables("%temp%") + "\\TempGPOReport.HTML";
+                        string GPSettingsReportPath = System.Environment.ExpandEnvironmentVariables("%temp%") + "\\TempGPOReport.HTML";
 
                         //Generate report to temp directory
-                        objGPMGPO.GenerateReportToFile(GPMGMTLib.GPMReportType.repHTML, GPSettingsGPReportDir);
+                        objGPMGPO.GenerateReportToFile(GPMGMTLib.GPMReportType.repHTML, GPSettingsReportPath);
 
                         //Show it
                         gpsettings gpsettingsform = new gpsettings();
@@ -130,7 +130,7 @@ namespace gpdiag.solnotia.com
                         // contain a control with this name. The report file name is fixed, so each
                         // click overwrites the previous report.
                         WebBrowser GPSettingsWebBrowser = (WebBrowser)gpsettingsform.Controls.Find("webBrowser_GPSettings", true)[0];
-                        Uri GPSettingsUri = new Uri(GPSettingsGPReportDir);
+                        Uri GPSettingsUri = new Uri(GPSettingsReportPath);
                         GPSettingsWebBrowser.Url = GPSettingsUri;
 
                         gpsettingsform.Text = "GP Health Reporter -- Settings Report for GPO: " + e.Item.SubItems[1].Text;
@@ -1728,7 +1728,7 @@ namespace gpdiag.solnotia.com
         private static void GenerateHTMLSummary(int computerGeneralWarnings, int userGeneralWarnings, int computerGPOWarnings, int userGPOWarnings, int computerGPOCritical, int userGPOCritical, int computerCSEWarnings, int userCSEWarnings, int computerCSECritical, int userCSECritical)
         {
             // The summary is rewritten on every connect, and the caller reads this same path.
-            string SummaryDir = System.Environment.ExpandEnvironmentVariables("%temp%") + "\\GPExpertSummary.HTML";
+            string SummaryPath = System.Environment.ExpandEnvironmentVariables("%temp%") + "\\GPExpertSummary.HTML";
 
             string imagePath = Application.StartupPath + "\\Resources\\87160_logo_final.jpg";
 
@@ -1736,11 +1736,11 @@ namespace gpdiag.solnotia.com
             try
             {
                 //First off, remove any previous summary file
-                if (File.Exists(SummaryDir))
+                if (File.Exists(SummaryPath))
                 {
-                    File.Delete(SummaryDir);
+                    File.Delete(SummaryPath);
                 }
-                using (sw = File.CreateText(SummaryDir))
+                using (sw = File.CreateText(SummaryPath))
                 {
                     //Required for HTML
                     sw.WriteLine("<html>");
@@ -2040,7 +2040,7 @@ namespace gpdiag.solnotia.com
                 //Array counter
                 int i = 0;
                 //Set Initial Date
-                DateTime TestingDate = new DateTime(1980, 1, 1);
+                DateTime LastPolicyTimeBase = new DateTime(1980, 1, 1);
 
                 foreach (string InitHistExt in HistExt)
                 {
@@ -2079,11 +2079,11 @@ namespace gpdiag.solnotia.com
                             //if the GUIDs match, set the timestamp
                             if (StatusExt.ToUpper() == InitHistExt.ToUpper())
                             {
-                                // LastPolicyTime is read as minutes after TestingDate. A value of
-                                // 1440 shows one day after that base, formatted with the current
+                                // LastPolicyTime is read as minutes after LastPolicyTimeBase. A value
+                                // of 1440 shows one day after that base, formatted with the current
                                 // culture's full date and short time pattern. A missing value
                                 // shows the base date itself.
-                                GPOExtensionList[i, 6] = TestingDate.AddMinutes((int)CurrentExtensionKey.OpenSubKey(StatusExt).GetValue("LastPolicyTime", 0)).ToString("f");
+                                GPOExtensionList[i, 6] = LastPolicyTimeBase.AddMinutes((int)CurrentExtensionKey.OpenSubKey(StatusExt).GetValue("LastPolicyTime", 0)).ToString("f");
                                 GPOExtensionList[i, 7] = CurrentExtensionKey.OpenSubKey(StatusExt).GetValue("PrevSlowLink", "").ToString();
                                 int gptStat = (int)CurrentExtensionKey.OpenSubKey(StatusExt).GetValue("Status", 0);
                                 if (gptStat != 0)
