@@ -402,14 +402,14 @@ namespace gpdiag.solnotia.com
                     GPOpenRegKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, remoteHost);
                 }
                 //below 2 both Exist on SP2 machines (Win2k3 and XP), but only the Winlogon one gets updated...
-                RegistryKey LastTime = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\State");
-                RegistryKey LastTimeAlt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\History");
+                RegistryKey LastTime = GPOpenRegKey.OpenSubKey(GPRegKey + "\\State");
+                RegistryKey LastTimeAlt = GPOpenRegKey.OpenSubKey(GPRegKey + "\\History");
                 RegistryKey LastTimeMachine = LastTime.OpenSubKey("Machine");
 
                 //Register List of installed extensions
                 ExtensionGuids = new Dictionary<string, string>();
                 RegistryKey CheckExt;
-                RegistryKey GPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon\\GPExtensions");
+                RegistryKey GPOExt = GPOpenRegKey.OpenSubKey(GPExtKey + "\\GPExtensions");
                 // Each registered extension's subkey name is mapped to its default value, which is
                 // used as its friendly name; an extension without one maps to "". Both
                 // GetExtensionState calls read this dictionary, so it is built first. Subkey names
@@ -751,7 +751,7 @@ namespace gpdiag.solnotia.com
                 if (OSVersion.IndexOf("Vista") != -1 | OSVersion.IndexOf("2008") != -1 | OSVersion.IndexOf("Windows 7") != -1 | OSVersion.IndexOf("Windows 8") != -1 | OSVersion.IndexOf("Windows 2012") != -1 | OSVersion.IndexOf("Windows 10") != -1 | OSVersion.IndexOf("Server 2016") != -1)
                 {
                     //2.0 Style
-                    GPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\Status\\GPExtensions");
+                    GPOExt = GPOpenRegKey.OpenSubKey(GPRegKey + "\\Status\\GPExtensions");
                 }
                 // Computer history comes from the History key already opened as LastTimeAlt,
                 // which also supplied dcUsed and the DNS suffix. Without that key, GetExtensionState
@@ -760,18 +760,18 @@ namespace gpdiag.solnotia.com
                 CmptrExtensionStateList = GetExtensionState(LastTimeAlt, GPOExt, UserPolicy, "Computer");
 
                 //User extension history
-                RegistryKey UserGPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\" + SID + "\\History");
+                RegistryKey UserGPOExt = GPOpenRegKey.OpenSubKey(GPRegKey + "\\" + SID + "\\History");
 
                 if (OSVersion.IndexOf("Vista") != -1 | OSVersion.IndexOf("2008") != -1 | OSVersion.IndexOf("Windows 7") != -1 | OSVersion.IndexOf("Windows 8") != -1 | OSVersion.IndexOf("Windows 2012") != -1 | OSVersion.IndexOf("Windows 10") != -1 | OSVersion.IndexOf("Server 2016") != -1)
                 {
                     //2.0 Style
-                    GPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Group Policy\\Status\\" + SID + "\\GPExtensions");
+                    GPOExt = GPOpenRegKey.OpenSubKey(GPRegKey + "\\Status\\" + SID + "\\GPExtensions");
                 }
                 else
                 {
                     // In this layout, per-user status sits under WinLogon, in a subkey named by
                     // the SID.
-                    GPOExt = GPOpenRegKey.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon\\" + SID + "\\GPExtensions");
+                    GPOExt = GPOpenRegKey.OpenSubKey(GPExtKey + "\\" + SID + "\\GPExtensions");
                 }
                 // If the user history key does not exist, GetExtensionState returns the one-cell
                 // "No Extension History Information Found" array.
